@@ -22,6 +22,10 @@ class TestForm : Form1{
 	protected override DialogResult Ask( Form d ){
 		return OnDialog( d );
 	}
+	public bool Key( Keys keys ){
+		System.Windows.Forms.Message m = System.Windows.Forms.Message.Create( Handle, 0x100, (IntPtr)( keys & Keys.KeyCode ), IntPtr.Zero );
+		return ProcessCmdKey( ref m, keys );
+	}
 	/// <summary>The next file dialog answers this path; the next input dialog this text.</summary>
 	public void Answer( string value ){
 		OnDialog = d => {
@@ -37,9 +41,12 @@ class TestForm : Form1{
 	}
 
 	public static string Dir = Path.Combine( Path.GetTempPath(), "lipsync-tests" );
-	public static TestForm Open(){
+	public static TestForm Open( bool fresh = true ){
 		Directory.CreateDirectory( Dir );
 		Settings.FilePath = Path.Combine( Dir, "settings.config" );
+		if( fresh ){
+			File.Delete( Settings.FilePath );
+		}
 		TestForm f = new TestForm();
 		f.Show();
 		Application.DoEvents();

@@ -100,11 +100,11 @@ namespace LipSync{
 
 	/// <summary>A PropertyGrid over one object.</summary>
 	public class GridDialog : OkCancelDialog{
+		internal PropertyGrid m_grid = new PropertyGrid();
 		public GridDialog( string title, object edit ) : base( title, 360, 420 ){
-			PropertyGrid grid = new PropertyGrid();
-			grid.Dock = DockStyle.Fill;
-			grid.SelectedObject = edit;
-			m_body.Controls.Add( grid );
+			m_grid.Dock = DockStyle.Fill;
+			m_grid.SelectedObject = edit;
+			m_body.Controls.Add( m_grid );
 		}
 	}
 
@@ -126,28 +126,32 @@ namespace LipSync{
 	public class CharacterDialog : OkCancelDialog{
 		internal Property m_property = new Property();
 		internal List<Track> m_tracks;
+		Func<string> m_image_file;
 		public CharacterDialog( Character c, Func<string> image_file ) : base( "キャラクタを編集: " + c.Name, 360, 420 ){
 			m_tracks = new List<Track>( c.Tracks );
+			m_image_file = image_file;
 			m_property.Dock = DockStyle.Fill;
 			m_property.Editing = m_tracks;
 			m_body.Controls.Add( m_property );
-			AddButton( "削除", delegate{
-				int i = m_property.SelectedIndex;
-				if( i >= 0 ){
-					m_tracks.RemoveAt( i );
-					m_property.Editing = m_tracks;
-				}
-			} );
-			AddButton( "追加", delegate{
-				string file = image_file();
-				if( file != null ){
-					Track t = new Track( System.IO.Path.GetFileNameWithoutExtension( file ) );
-					t.Image = Form1.LoadImage( file );
-					m_tracks.Add( t );
-					m_property.Editing = m_tracks;
-					m_property.SelectedIndex = m_tracks.Count - 1;
-				}
-			} );
+			AddButton( "削除", delegate{ Delete(); } );
+			AddButton( "追加", delegate{ Add(); } );
+		}
+		internal void Delete(){
+			int i = m_property.SelectedIndex;
+			if( i >= 0 ){
+				m_tracks.RemoveAt( i );
+				m_property.Editing = m_tracks;
+			}
+		}
+		internal void Add(){
+			string file = m_image_file();
+			if( file != null ){
+				Track t = new Track( System.IO.Path.GetFileNameWithoutExtension( file ) );
+				t.Image = Form1.LoadImage( file );
+				m_tracks.Add( t );
+				m_property.Editing = m_tracks;
+				m_property.SelectedIndex = m_tracks.Count - 1;
+			}
 		}
 	}
 }

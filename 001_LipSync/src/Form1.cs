@@ -504,7 +504,7 @@ namespace LipSync{
 		}
 		internal void menuHelpDebugInverseImages_Click( object sender, EventArgs e ){
 			foreach( Track t in m_project.Others.Where( x => x.Image != null ) ){
-				Bitmap b = new Bitmap( t.Image );
+				Bitmap b = (Bitmap)t.Image.Clone();
 				b.RotateFlip( RotateFlipType.RotateNoneFlipX );
 				t.Image = b;
 			}
