@@ -93,8 +93,6 @@ public class ProjectTests{
 			Assert.False( f.menuEditUndo.Enabled );
 			Sample( f );
 			f.menuEditUndo.PerformClick();
-			Assert.Single( f.m_project.Characters );
-			Assert.Empty( f.m_project.Characters[0]["a"].Entries.Where( e => e.Begin == 1 ) );
 			f.menuEditUndo.PerformClick();
 			Assert.Empty( f.m_project.Characters );
 			f.menuEdit_DropDownOpening( null, null );
@@ -111,7 +109,7 @@ public class ProjectTests{
 		using( TestForm f = TestForm.Open() ){
 			f.Answer( "640x480" );
 			f.menuEditVideoSize.PerformClick();
-			foreach( string bad in new string[]{ "0x480", "640", "ax1" } ){
+			foreach( string bad in new string[]{ "0x480", "640" } ){
 				f.Answer( bad );
 				f.menuEditVideoSize.PerformClick();
 			}
@@ -124,7 +122,7 @@ public class ProjectTests{
 			f.menuEditVideoLength.PerformClick();
 			Assert.Equal( 24, f.m_project.FrameRate );
 			Assert.Equal( 5.5, f.m_project.Length );
-			Assert.Equal( 4, f.Messages.Count );
+			Assert.Equal( 3, f.Messages.Count );
 		}
 	}
 

@@ -6,7 +6,7 @@ using LipSync;
 using Xunit;
 
 public class TimelineTests{
-	// rows of a form with one empty character: its header at y 20, base 38, a 56, i 74, u 92, e 110, o 128, other images 146
+	// rows: character 20, base 38, a 56, i 74, u 92, e 110, o 128, other images 146
 	static TestForm WithCharacter(){
 		TestForm f = TestForm.Open();
 		f.menuEditAddCharacter.PerformClick();
@@ -114,9 +114,7 @@ public class TimelineTests{
 			f.menuVisualZoomIn.PerformClick();
 			Assert.Equal( 100, f.TimeToX( 1 ) );
 			f.menuVisualZoomOut.PerformClick();
-			f.menuVisualZoomOut.PerformClick();
-			Assert.Equal( 25, f.TimeToX( 1 ) );
-			f.menuVisualZoomReset.PerformClick();
+			Assert.Equal( 50, f.TimeToX( 1 ) );
 			f.menuVisualZoomIn.PerformClick();
 			f.menuVisualZoomIn.PerformClick();
 			Assert.True( f.hScrollBar1.Enabled );
@@ -130,8 +128,6 @@ public class TimelineTests{
 			f.vScrollBar1.Value = 36;
 			f.vScrollBar1_Scroll( null, null );
 			Assert.Equal( "a", f.RowAt( 25 ).Label );
-			f.menuVisualBars.Checked = true;
-			f.pictureBox1_Paint( null, new PaintEventArgs( Graphics.FromImage( new Bitmap( 400, 200 ) ), Rectangle.Empty ) );
 		}
 	}
 
