@@ -589,6 +589,7 @@ namespace LipSync{
 		internal void Form1_Deactivate( object sender, EventArgs e ){
 			preview_image.Visible = false;
 			EndDrag();
+			PreviewP_MouseUp( sender, null );
 		}
 		internal void Form1_DragEnter( object sender, DragEventArgs e ){
 			e.Effect = e.Data.GetDataPresent( DataFormats.FileDrop ) ? DragDropEffects.Copy : DragDropEffects.None;
