@@ -128,6 +128,11 @@ public class TimelineTests{
 			f.vScrollBar1.Value = 36;
 			f.vScrollBar1_Scroll( null, null );
 			Assert.Equal( "a", f.RowAt( 25 ).Label );
+			f.m_project.VsqTracks.Add( new VsqTrack{ Name = "v" } );
+			f.menuVisualVsqTrack.Checked = true;
+			f.Commit();
+			Assert.Equal( "VSQ", f.RowAt( 25 ).Label );
+			Assert.Equal( "a", f.RowAt( 60 ).Label );
 		}
 	}
 

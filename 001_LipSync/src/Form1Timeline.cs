@@ -46,13 +46,13 @@ namespace LipSync{
 				AddGroup( c, c, c.Tracks );
 			}
 			AddGroup( GroupOthers, GroupOthers, m_project.Others );
-			bool pin = menuVisualVsqTrack.Checked;
-			int y = RulerHeight - ( pin ? 0 : vScrollBar1.Value );
-			m_pinned_height = 0;
+			bool scrolled = false;
+			int y = RulerHeight;
 			foreach( Row r in m_rows ){
-				if( pin && r.Group as string != GroupVsq && m_pinned_height == 0 ){
+				if( !scrolled && !( menuVisualVsqTrack.Checked && r.Group as string == GroupVsq ) ){
 					m_pinned_height = y - RulerHeight;
 					y -= vScrollBar1.Value;
+					scrolled = true;
 				}
 				r.Top = y;
 				y += RowHeight;
