@@ -33,6 +33,9 @@ namespace LipSync{
 		}
 
 		protected override void Dispose( bool disposing ){
+			if( disposing ){
+				m_timer.Dispose();
+			}
 			if( disposing && components != null ){
 				components.Dispose();
 			}

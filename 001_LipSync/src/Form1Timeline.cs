@@ -84,9 +84,6 @@ namespace LipSync{
 			return Math.Max( 0, ( x + hScrollBar1.Value ) / (double)m_settings.Zoom );
 		}
 		void LayoutTimeline(){
-			if( m_settings == null ){
-				return;
-			}
 			int width = Math.Max( 1, pictureBox1.Width );
 			int content = (int)( m_project.Length * m_settings.Zoom ) + 20;
 			SetScroll( hScrollBar1, content, width );
