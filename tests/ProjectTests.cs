@@ -36,7 +36,11 @@ public class ProjectTests{
 			f.xmenuFileSave.PerformClick();
 			Assert.Equal( "p.lse - LipSync", f.Text );
 			Assert.False( f.m_edited );
+			f.Answer( TestForm.Temp( "q.lse" ) );
+			f.xmenuFileSaveAs.PerformClick();
+			Assert.Equal( "q.lse - LipSync", f.Text );
 			xml = f.m_project.ToXml();
+			Assert.Equal( xml, File.ReadAllText( path ) );
 		}
 		using( TestForm f = TestForm.Open() ){
 			f.Answer( path );
