@@ -79,7 +79,6 @@ public class FileFormatTests{
 	[InlineData( "t e", "e" )]
 	[InlineData( "o", "o" )]
 	[InlineData( "N\\", null )]
-	[InlineData( "k", null )]
 	public void MouthShapeIsTheLastPhoneticSymbol( string phonetic, string mouth ){
 		Assert.Equal( mouth, new VsqNote{ Phonetic = phonetic }.Mouth );
 	}

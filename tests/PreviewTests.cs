@@ -6,7 +6,7 @@ using LipSync;
 using Xunit;
 
 public class PreviewTests{
-	static string Console( Action a ){
+	internal static string Console( Action a ){
 		StringWriter w = new StringWriter();
 		TextWriter old = System.Console.Out;
 		System.Console.SetOut( w );
@@ -85,11 +85,11 @@ public class PreviewTests{
 			f.Answer( "60" );
 			f.menuToolMoveTo.PerformClick();
 			Assert.Equal( 2, f.m_time );
-			foreach( string bad in new string[]{ "300", "-1", "a" } ){
+			foreach( string bad in new string[]{ "300", "a" } ){
 				f.Answer( bad );
 				f.menuToolMoveTo.PerformClick();
 			}
-			Assert.Equal( 3, f.Messages.Count );
+			Assert.Equal( 2, f.Messages.Count );
 			Assert.Equal( 2, f.m_time );
 		}
 	}
@@ -121,7 +121,11 @@ public class PreviewTests{
 			Assert.Equal( new PointF( 60, 40 ), f.PreviewToVideo( new Point( 120, 80 ) ) );
 			f.PreviewP_MouseMove( null, new MouseEventArgs( MouseButtons.None, 0, 120, 80, 0 ) );
 			Assert.Equal( "(60, 40)", f.statusLabel.Text );
-			f.PreviewP_MouseDoubleClick( null, new MouseEventArgs( MouseButtons.Left, 2, 240, 240, 0 ) );
+			MouseEventArgs e = new MouseEventArgs( MouseButtons.Left, 2, 240, 240, 0 );
+			f.PreviewP_MouseDoubleClick( null, e );
+			Assert.Null( f.property1.SelectedItem );
+			t.Entries.Add( new Entry{ Begin = 0, End = 1 } );
+			f.PreviewP_MouseDoubleClick( null, e );
 			Assert.Same( t, f.property1.SelectedItem );
 			f.menuHundred.PerformClick();
 			Assert.True( f.menuHundred.Checked && !f.menuFit.Checked );

@@ -41,6 +41,7 @@ public class ProjectTests{
 			Assert.Equal( "q.lse - LipSync", f.Text );
 			xml = f.m_project.ToXml();
 			Assert.Equal( xml, File.ReadAllText( path ) );
+			new System.Xml.XmlDocument().Load( path );
 		}
 		using( TestForm f = TestForm.Open() ){
 			f.Answer( path );
@@ -136,8 +137,11 @@ public class ProjectTests{
 			Track t = Sample( f )["a"];
 			t.Entries.Add( new Entry{ Begin = 3, End = 4 } );
 			t.Entries.Add( new Entry{ Begin = 0.5, End = 1.5 } );
+			f.property1.SelectedIndex = 0;
+			f.property1.SelectedObject = t.Entries[2];
 			f.Answer( "-1.5" );
 			f.menuEditShiftTimeline.PerformClick();
+			Assert.IsType<Character>( f.property1.SelectedObject );
 			Assert.Equal( "0.000 - 0.500 1.500 - 2.500", string.Join( " ", t.Entries ) );
 			f.Answer( "x" );
 			f.menuEditShiftTimeline.PerformClick();

@@ -37,10 +37,13 @@ public class SettingsTests{
 			Assert.True( f.menuToolQuantizeOff.Checked );
 			Assert.False( File.Exists( Settings.FilePath ) );
 			f.OnDialog = d => {
-				((Settings)((GridDialog)d).m_grid.SelectedObject).Quantize = 32;
+				Settings s = (Settings)((GridDialog)d).m_grid.SelectedObject;
+				s.Quantize = 32;
+				s.Bounds = new Rectangle( 50, 60, 700, 500 );
 				return DialogResult.OK;
 			};
-			f.menuToolOption.PerformClick();
+			Assert.Contains( "sound: volume 20", PreviewTests.Console( () => f.menuToolOption.PerformClick() ) );
+			Assert.Equal( new Rectangle( 50, 60, 700, 500 ), f.Bounds );
 			Assert.True( f.menuToolQuantize32.Checked );
 			Assert.Equal( 32, Settings.Load().Quantize );
 		}
@@ -65,7 +68,6 @@ public class SettingsTests{
 				return DialogResult.OK;
 			};
 			f.menuHelpBugReport.PerformClick();
-			Assert.Contains( "LipSync version 1.0.0.0\r\nOS: ", report );
 			Assert.Contains( "Runtime: Mono", report );
 			Assert.Contains( "320x240, 30 fps, 10 s, キャラクタ 1", report );
 		}

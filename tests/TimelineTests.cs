@@ -48,6 +48,7 @@ public class TimelineTests{
 			Assert.Same( f.m_project.Characters[0]["a"].Entries[0], f.property1.SelectedObject );
 			f.pictureBox1_PreviewKeyDown( null, new PreviewKeyDownEventArgs( Keys.Delete ) );
 			Assert.Empty( f.m_project.Characters[0]["a"].Entries );
+			Mouse( f.pictureBox1_MouseDown, MouseButtons.Left, 70, 60 );
 			Mouse( f.pictureBox1_MouseClick, MouseButtons.Left, 70, 60 );
 			Assert.Same( f.m_project.Characters[0]["a"], f.property1.SelectedObject );
 		}
@@ -56,11 +57,17 @@ public class TimelineTests{
 	[Fact]
 	public void ContextMenuDoubleClickAndDropSetAndAddImages(){
 		string png = TestForm.Temp( "face.png" );
-		new Bitmap( 8, 6 ).Save( png );
+		System.IO.File.WriteAllText( png, "x" );
 		using( TestForm f = WithCharacter() ){
 			f.Answer( png );
 			Mouse( f.pictureBox1_MouseDoubleClick, MouseButtons.Left, 50, 78 );
+			new Bitmap( 8, 6 ).Save( png );
+			Mouse( f.pictureBox1_MouseDown, MouseButtons.Left, 50, 78 );
+			Mouse( f.pictureBox1_MouseDoubleClick, MouseButtons.Left, 50, 78 );
+			Mouse( f.pictureBox1_MouseUp, MouseButtons.Left, 50, 78 );
 			Assert.Equal( 8, f.m_project.Characters[0]["i"].Image.Width );
+			Assert.Equal( 2, f.m_undo.Count );
+			Assert.Single( f.Messages );
 			Mouse( f.pictureBox1_MouseUp, MouseButtons.Right, 5, 150 );
 			Assert.Equal( "イメージを追加", f.cmenu.Items[0].Text );
 			f.cmenu.Items[0].PerformClick();
@@ -130,7 +137,6 @@ public class TimelineTests{
 			Assert.Equal( "a", f.RowAt( 25 ).Label );
 			f.m_project.VsqTracks.Add( new VsqTrack{ Name = "v" } );
 			f.menuVisualVsqTrack.Checked = true;
-			f.Commit();
 			Assert.Equal( "VSQ", f.RowAt( 25 ).Label );
 			Assert.Equal( "a", f.RowAt( 60 ).Label );
 		}
@@ -160,12 +166,15 @@ public class TimelineTests{
 			f.Advance( 1 );
 			f.pictureBox1_PreviewKeyDown( null, new PreviewKeyDownEventArgs( Keys.A ) );
 			f.Advance( 2 );
-			f.pictureBox1_PreviewKeyDown( null, new PreviewKeyDownEventArgs( Keys.O ) );
+			f.pictureBox1_PreviewKeyDown( null, new PreviewKeyDownEventArgs( Keys.E ) );
+			Message m = Message.Create( f.Handle, 0x102, (IntPtr)'e', IntPtr.Zero );
+			f.PreProcessMessage( ref m );
+			Assert.False( f.menuEdit.DropDown.Visible );
 			f.Advance( 2.5 );
 			f.pictureBox1_PreviewKeyDown( null, new PreviewKeyDownEventArgs( Keys.Space ) );
 			Character c = f.m_project.Characters[0];
 			Assert.Equal( "1.000 - 2.000", c["a"].Entries.Single().ToString() );
-			Assert.Equal( "2.000 - 2.500", c["o"].Entries.Single().ToString() );
+			Assert.Equal( "2.000 - 2.500", c["e"].Entries.Single().ToString() );
 			Assert.Equal( 2, f.m_undo.Count - 1 );
 		}
 	}

@@ -67,7 +67,7 @@ namespace LipSync{
 	/// <summary>The objects from back to front, moved with 上へ and 下へ.</summary>
 	public class ZOrderDialog : OkCancelDialog{
 		internal ListBox m_list = new ListBox();
-		public ZOrderDialog( List<object> objects ) : base( "描画順序", 260, 240 ){
+		public ZOrderDialog( List<object> objects ) : base( "描画順序", 340, 240 ){
 			m_list.Dock = DockStyle.Fill;
 			m_list.IntegralHeight = false;
 			m_list.Items.AddRange( objects.ToArray() );
@@ -127,9 +127,11 @@ namespace LipSync{
 		internal Property m_property = new Property();
 		internal List<Track> m_tracks;
 		Func<string> m_image_file;
-		public CharacterDialog( Character c, Func<string> image_file ) : base( "キャラクタを編集: " + c.Name, 360, 420 ){
+		Func<string, Bitmap> m_load_image;
+		public CharacterDialog( Character c, Func<string> image_file, Func<string, Bitmap> load_image ) : base( "キャラクタを編集: " + c.Name, 360, 420 ){
 			m_tracks = new List<Track>( c.Tracks );
 			m_image_file = image_file;
+			m_load_image = load_image;
 			m_property.Dock = DockStyle.Fill;
 			m_property.Editing = m_tracks;
 			m_body.Controls.Add( m_property );
@@ -145,9 +147,10 @@ namespace LipSync{
 		}
 		internal void Add(){
 			string file = m_image_file();
-			if( file != null ){
+			Bitmap b = file == null ? null : m_load_image( file );
+			if( b != null ){
 				Track t = new Track( System.IO.Path.GetFileNameWithoutExtension( file ) );
-				t.Image = Form1.LoadImage( file );
+				t.Image = b;
 				m_tracks.Add( t );
 				m_property.Editing = m_tracks;
 				m_property.SelectedIndex = m_tracks.Count - 1;

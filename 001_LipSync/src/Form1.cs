@@ -29,6 +29,8 @@ namespace LipSync{
 			m_timer.Tick += delegate{ Advance( m_play_from + m_watch.Elapsed.TotalSeconds * m_speed ); };
 			property1.SelectedIndexChanged += delegate{ PreviewP.Invalidate(); pictureBox1.Invalidate(); };
 			property1.PropertyValueChanged += delegate{ Commit(); };
+			menuVisualVsqTrack.CheckedChanged += delegate{ LayoutTimeline(); };
+			menuVisualBars.CheckedChanged += delegate{ LayoutTimeline(); };
 			Reset( new Project(), null );
 		}
 
@@ -105,9 +107,10 @@ namespace LipSync{
 			List<object> list = m_project.Objects();
 			property1.Editing = list;
 			property1.SelectedIndex = list.IndexOf( item );
-			if( property1.SelectedIndex >= 0 && grid != null ){
+			if( property1.SelectedIndex >= 0 && Project.Parts( item ).Any( p => p.Key == grid || p.Key.Entries.Contains( grid as Entry ) ) ){
 				property1.SelectedObject = grid;
 			}
+			property1.m_grid.Refresh();
 			trackBar1.Maximum = Math.Max( 0, m_project.FrameCount - 1 );
 			UpdateEditMenu();
 			SetTime( m_time );
@@ -121,11 +124,17 @@ namespace LipSync{
 		void Select( object o ){
 			property1.SelectedIndex = property1.Editing.IndexOf( o );
 		}
-		internal static Bitmap LoadImage( string file ){
-			using( FileStream fs = File.OpenRead( file ) ){
-				using( Image img = Image.FromStream( fs ) ){
-					return new Bitmap( img );
+		/// <summary>The image in a file; null, after a message, when the file holds none.</summary>
+		internal Bitmap LoadImage( string file ){
+			try{
+				using( FileStream fs = File.OpenRead( file ) ){
+					using( Image img = Image.FromStream( fs ) ){
+						return new Bitmap( img );
+					}
 				}
+			}catch( ArgumentException ){
+				Message( file + " は画像ファイルではありません", MessageBoxButtons.OK );
+				return null;
 			}
 		}
 		#endregion
@@ -150,7 +159,7 @@ namespace LipSync{
 					return false;
 				}
 			}
-			File.WriteAllText( file, m_project.ToXml(), Encoding.UTF8 );
+			File.WriteAllText( file, m_project.ToXml(), Encoding.Unicode );
 			m_file = file;
 			m_edited = false;
 			UpdateAll();
@@ -495,7 +504,7 @@ namespace LipSync{
 				Message( "キャラクタを選択してください", MessageBoxButtons.OK );
 				return;
 			}
-			using( CharacterDialog d = new CharacterDialog( c, () => AskFile( dialogImage ) ) ){
+			using( CharacterDialog d = new CharacterDialog( c, () => AskFile( dialogImage ), LoadImage ) ){
 				if( Ask( d ) == DialogResult.OK ){
 					c.Tracks = d.m_tracks;
 					Commit();
@@ -530,13 +539,13 @@ namespace LipSync{
 		#region Form
 		internal void Form1_Load( object sender, EventArgs e ){
 			m_settings = Settings.Load();
-			Bounds = m_settings.Bounds;
 			ApplySettings();
 		}
 		internal void Form1_Shown( object sender, EventArgs e ){
 			ApplySplitters();
 		}
 		void ApplySettings(){
+			Bounds = m_settings.Bounds;
 			menuVisualSync.Checked = m_settings.SyncWithTimeline;
 			menuVisualTransform.Checked = m_settings.Transform;
 			menuVisualVsqTrack.Checked = m_settings.VsqTrackPinned;
@@ -547,6 +556,7 @@ namespace LipSync{
 				m_settings.Zoom = DefaultZoom;
 			}
 			trackVolume.Value = Math.Max( 0, Math.Min( 65535, m_settings.Volume ) );
+			checkMute_CheckedChanged( null, null );
 			LayoutTimeline();
 		}
 		void ApplySplitters(){

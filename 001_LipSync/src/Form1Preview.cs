@@ -214,9 +214,9 @@ namespace LipSync{
 			PreviewScale( out scale, out o );
 			return new PointF( ( p.X - o.X ) / scale, ( p.Y - o.Y ) / scale );
 		}
-		/// <summary>The topmost object whose images cover the video point.</summary>
+		/// <summary>The topmost object whose images shown at the current time cover the video point.</summary>
 		object ObjectAt( PointF v ){
-			return m_project.Objects().LastOrDefault( o => Project.Bounds( o ).Contains( Point.Round( v ) ) );
+			return m_project.Objects().LastOrDefault( o => Project.Parts( o ).Any( p => p.Key.Image != null && p.Key.IsShown( m_time ) && new Rectangle( p.Value, p.Key.Image.Size ).Contains( Point.Round( v ) ) ) );
 		}
 		internal void PreviewP_Paint( object sender, PaintEventArgs e ){
 			object o = property1.SelectedItem;

@@ -286,6 +286,7 @@ namespace LipSync{
 			Commit();
 		}
 		internal void pictureBox1_MouseClick( object sender, MouseEventArgs e ){
+			EndDrag();
 			Row r = RowAt( e.Y );
 			if( e.Button != MouseButtons.Left || e.Y < RulerHeight || r == null || r.Item is string || r.Item is VsqTrack ){
 				return;
@@ -297,6 +298,7 @@ namespace LipSync{
 			pictureBox1.Invalidate();
 		}
 		internal void pictureBox1_MouseDoubleClick( object sender, MouseEventArgs e ){
+			EndDrag();
 			Row r = RowAt( e.Y );
 			if( e.Y >= RulerHeight && r != null && r.Item is Track ){
 				SetImage( (Track)r.Item );
@@ -304,14 +306,19 @@ namespace LipSync{
 		}
 		void SetImage( Track t ){
 			string file = AskFile( dialogImage );
-			if( file != null ){
-				t.Image = LoadImage( file );
+			Bitmap b = file == null ? null : LoadImage( file );
+			if( b != null ){
+				t.Image = b;
 				Commit();
 			}
 		}
 		internal void AddOther( string file ){
+			Bitmap b = LoadImage( file );
+			if( b == null ){
+				return;
+			}
 			Track t = new Track( System.IO.Path.GetFileNameWithoutExtension( file ) );
-			t.Image = LoadImage( file );
+			t.Image = b;
 			t.Entries.Add( new Entry{ Begin = 0, End = m_project.Length } );
 			t.Z = m_project.NextZ();
 			m_project.Others.Add( t );
@@ -397,6 +404,10 @@ namespace LipSync{
 				m_realtime_entry = new Entry{ Begin = m_time, End = m_time };
 				track.Entries.Add( m_realtime_entry );
 			}
+		}
+		/// <summary>While real-time input takes the keys, a letter opens no menu.</summary>
+		protected override bool ProcessDialogChar( char charCode ){
+			return ( menuEditRealTime.Checked && Playing ) || base.ProcessDialogChar( charCode );
 		}
 		/// <summary>Ends the entry real-time input has open, at the current time.</summary>
 		void EndRealTime(){
