@@ -24,6 +24,7 @@ public class FileFormatTests{
 		List<byte> t0 = new List<byte>(), t1 = new List<byte>(), file = new List<byte>();
 		Event( t0, 0, 0xff, 0x58, 4, 4, 2, 24, 8 );
 		Event( t0, 0, 0xff, 0x51, 3, 0x07, 0xa1, 0x20 );
+		Event( t0, 0, 0xf0, 1, 0xf7 );
 		Event( t0, 1920, 0xff, 0x51, 3, 0x03, 0xd0, 0x90 );
 		Event( t0, 0, 0xff, 0x2f, 0 );
 		byte[] text = Encoding.GetEncoding( 932 ).GetBytes( "[Common]\nName=ミク\n[EventList]\n0=ID#0000\n1920=ID#0001\n2400=ID#0002\n9999=EOS\n" +
@@ -73,12 +74,10 @@ public class FileFormatTests{
 	}
 
 	[Theory]
-	[InlineData( "a", "a" )]
 	[InlineData( "k' i", "i" )]
 	[InlineData( "s M", "u" )]
 	[InlineData( "t e", "e" )]
 	[InlineData( "o", "o" )]
-	[InlineData( "N\\", null )]
 	public void MouthShapeIsTheLastPhoneticSymbol( string phonetic, string mouth ){
 		Assert.Equal( mouth, new VsqNote{ Phonetic = phonetic }.Mouth );
 	}

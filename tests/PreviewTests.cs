@@ -21,6 +21,8 @@ public class PreviewTests{
 			f.Answer( "/music/song.wav" );
 			string sound = Console( () => {
 				f.menuToolMusic.PerformClick();
+				f.menuEditUndo.PerformClick();
+				f.menuEditRedo.PerformClick();
 				f.play_pause.PerformClick();
 				Assert.Equal( "一時停止", f.play_pause.Text );
 				f.Advance( 1.25 );
@@ -29,7 +31,7 @@ public class PreviewTests{
 				f.checkMute.Checked = true;
 				f.menuVisualPlayPause.PerformClick();
 			} );
-			Assert.Equal( "sound: open /music/song.wav\nsound: play from 0.000 s at x1.00\nsound: volume 100\nsound: volume 100 (muted)\nsound: stop\n", sound.Replace( "\r", "" ) );
+			Assert.Equal( "sound: open /music/song.wav\nsound: open /music/song.wav\nsound: play from 0.000 s at x1.00\nsound: volume 100\nsound: volume 100 (muted)\nsound: stop\n", sound.Replace( "\r", "" ) );
 			Assert.False( f.Playing );
 			Assert.Equal( "再生", f.play_pause.Text );
 			Assert.Equal( "1.3s", f.lblTime.Text );
@@ -82,15 +84,15 @@ public class PreviewTests{
 			f.btnSpeed.PerformClick();
 			Assert.Equal( 1, f.m_speed );
 			Assert.Equal( "x1.0", f.lblSpeed.Text );
-			f.Answer( "60" );
+			f.Answer( "123" );
 			f.menuToolMoveTo.PerformClick();
-			Assert.Equal( 2, f.m_time );
+			Assert.Equal( 123, f.trackBar1.Value );
 			foreach( string bad in new string[]{ "300", "a" } ){
 				f.Answer( bad );
 				f.menuToolMoveTo.PerformClick();
 			}
 			Assert.Equal( 2, f.Messages.Count );
-			Assert.Equal( 2, f.m_time );
+			Assert.Equal( 4.1, f.m_time );
 		}
 	}
 

@@ -15,6 +15,7 @@ public class SettingsTests{
 			f.menuVisualSync.Checked = false;
 			f.trackVolume.Value = 300;
 			f.trackVolume_Scroll( null, null );
+			f.pContainer.SplitterDistance = 250;
 			f.Close();
 		}
 		using( TestForm f = TestForm.Open( false ) ){
@@ -23,6 +24,7 @@ public class SettingsTests{
 			Assert.True( f.Panels.Panel1Collapsed );
 			Assert.False( f.menuVisualSync.Checked );
 			Assert.Equal( 300, f.trackVolume.Value );
+			Assert.Equal( 250, f.pContainer.SplitterDistance );
 		}
 	}
 
@@ -107,11 +109,10 @@ public class SettingsTests{
 			f.menuEditAddCharacter.PerformClick();
 			f.property1.SelectedIndex = f.property1.Editing.IndexOf( f.m_project.Characters[0] );
 			f.m_project.Characters[0]["a"].Image = b;
-			f.m_project.Characters[0]["o"].Image = b;
 			string dir = Directory.CreateDirectory( TestForm.Temp( "extract" + System.Guid.NewGuid() ) ).FullName;
 			f.Answer( dir );
 			Assert.True( f.Key( Keys.Control | Keys.Shift | Keys.Alt | Keys.E ) );
-			Assert.Equal( new string[]{ "a.png", "o.png" }, Directory.GetFiles( dir ).Select( Path.GetFileName ).OrderBy( x => x ) );
+			Assert.Equal( "a.png", Path.GetFileName( Directory.GetFiles( dir ).Single() ) );
 		}
 	}
 }

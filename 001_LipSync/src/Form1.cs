@@ -31,6 +31,7 @@ namespace LipSync{
 			property1.PropertyValueChanged += delegate{ Commit(); };
 			menuVisualVsqTrack.CheckedChanged += delegate{ LayoutTimeline(); };
 			menuVisualBars.CheckedChanged += delegate{ LayoutTimeline(); };
+			pContainer.SplitterMoved += Panels_SplitterMoved;
 			Reset( new Project(), null );
 		}
 
@@ -95,7 +96,11 @@ namespace LipSync{
 			UpdateAll();
 		}
 		void Restore( string xml ){
+			string music = m_project.Music;
 			m_project = Project.FromXml( xml );
+			if( m_project.Music != music && m_project.Music != null ){
+				SoundDevice.Open( m_project.Music );
+			}
 			m_snapshot = xml;
 			m_edited = true;
 			UpdateAll();
@@ -561,8 +566,9 @@ namespace LipSync{
 		}
 		void ApplySplitters(){
 			try{
+				int container = m_settings.ContainerSplitterDistance;
 				Panels.SplitterDistance = m_settings.PanelsSplitterDistance;
-				pContainer.SplitterDistance = m_settings.ContainerSplitterDistance;
+				pContainer.SplitterDistance = container;
 			}catch( Exception ){
 			}
 			SetPanelHidden( menuVisualPreview, Panels, m_settings.PreviewHidden );

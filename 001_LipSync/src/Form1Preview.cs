@@ -93,7 +93,7 @@ namespace LipSync{
 			m_time = Math.Max( 0, Math.Min( m_project.Length, t ) );
 			lblTime.Text = m_time.ToString( "0.0" ) + "s";
 			statusTime.Text = m_time.ToString( "0.00" ) + " sec";
-			trackBar1.Value = Math.Max( 0, Math.Min( trackBar1.Maximum, (int)( m_time * m_project.FrameRate ) ) );
+			trackBar1.Value = Math.Max( 0, Math.Min( trackBar1.Maximum, (int)( m_time * m_project.FrameRate + 1e-9 ) ) );
 			UpdatePreview();
 			pictureBox1.Invalidate();
 		}
@@ -141,7 +141,7 @@ namespace LipSync{
 		}
 		internal void menuToolMoveTo_Click( object sender, EventArgs e ){
 			int last = Math.Max( 0, m_project.FrameCount - 1 );
-			string s = Input( "指定フレームに移動", "フレーム番号 (0 - " + last + ")", ( (int)( m_time * m_project.FrameRate ) ).ToString() );
+			string s = Input( "指定フレームに移動", "フレーム番号 (0 - " + last + ")", ( (int)( m_time * m_project.FrameRate + 1e-9 ) ).ToString() );
 			int frame;
 			if( s == null ){
 				return;

@@ -70,7 +70,8 @@ namespace LipSync{
 					}
 					i += len;
 				}else if( status == 0xf0 || status == 0xf7 ){
-					i += Vlq( d, ref i );
+					int len = Vlq( d, ref i );
+					i += len;
 				}else{
 					int hi = status & 0xf0;
 					i += hi == 0xc0 || hi == 0xd0 ? 1 : 2;
