@@ -560,7 +560,7 @@ namespace LipSync{
 			if( m_settings.Zoom <= 0 ){
 				m_settings.Zoom = DefaultZoom;
 			}
-			trackVolume.Value = Math.Max( 0, Math.Min( 65535, m_settings.Volume ) );
+			trackVolume.Value = Math.Max( 0, Math.Min( trackVolume.Maximum, m_settings.Volume ) );
 			checkMute_CheckedChanged( null, null );
 			LayoutTimeline();
 		}

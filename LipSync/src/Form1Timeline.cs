@@ -21,7 +21,7 @@ namespace LipSync{
 			public int Top;
 			public string Label{
 				get{
-					return Item is string ? (string)Item : Item.ToString();
+					return Item.ToString();
 				}
 			}
 		}

@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 namespace LipSync{
 	/// <summary>What the program keeps between runs, in the user's application-data folder.</summary>
 	public class Settings{
-		internal static string FilePath = System.IO.Path.Combine( Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ), "LipSync", "LipSync.config" );
+		internal static string FilePath = Path.Combine( Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ), "LipSync", "LipSync.config" );
 		[Category( "ウィンドウ" )]
 		public Rectangle Bounds{ get; set; } = new Rectangle( 100, 100, 637, 487 );
 		[Category( "ウィンドウ" )]
@@ -45,7 +45,7 @@ namespace LipSync{
 			}
 		}
 		public void Save(){
-			Directory.CreateDirectory( System.IO.Path.GetDirectoryName( FilePath ) );
+			Directory.CreateDirectory( Path.GetDirectoryName( FilePath ) );
 			using( FileStream fs = new FileStream( FilePath, FileMode.Create ) ){
 				new XmlSerializer( typeof( Settings ) ).Serialize( fs, this );
 			}
